@@ -79,6 +79,38 @@ public class JobTests
     }
 
     [Fact]
+    public void StoreLinksEachOpenTheirOwnAddress()
+    {
+        menu.MoreGames();
+        menu.Rateus();
+        menu.Privacypolicy();
+        Assert.Equal(3, log.ToString().Split('\n').Distinct().Count(line => line.StartsWith("OpenURL ")));
+    }
+
+    [Fact]
+    public void FirstEscapeShowsOneVideoAndQuitsOneSecondLater()
+    {
+        Frames(1);
+        Assert.True(MoreApps.isBack);
+        Input.Press(KeyCode.Escape);
+        Frames(1);
+        Input.Press(KeyCode.Escape);
+        Frames(48);
+        Assert.False(Application.hasQuit);
+        Frames(2);
+        Assert.True(Application.hasQuit);
+        Assert.Single(log.ToString().Split("rewarded video\nWin").Skip(1));
+    }
+
+    [Fact]
+    public void BannerIsAskedForEachFrameUntilOneIsShown()
+    {
+        AdManager.baners = 0;
+        Frames(3);
+        Assert.Equal(1, AdManager.baners);
+    }
+
+    [Fact]
     public void StickyObjectFollowsTheParentItHadAtStartAndNothingWithout()
     {
         var parent = new GameObject("parent").transform;
