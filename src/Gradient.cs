@@ -78,14 +78,14 @@ public class Gradient : BaseMeshEffect
 
 				float k = 1f / (topX - bottomX);
 				
-				var vertexHorisontal = new UIVertex();
+				var vertexHorizontal = new UIVertex();
 				for (int i = 0; i < helper.currentVertCount; i++)
 				{
-					helper.PopulateUIVertex(ref vertexHorisontal, i);
+					helper.PopulateUIVertex(ref vertexHorizontal, i);
 					// Same mapping along x: the left edge gets EndColor and the right edge gets
 					// StartColor.
-					vertexHorisontal.color = Color32.Lerp(EndColor, StartColor, (vertexHorisontal.position.x - bottomX) * k - Offset);
-					helper.SetUIVertex(vertexHorisontal, i);
+					vertexHorizontal.color = Color32.Lerp(EndColor, StartColor, (vertexHorizontal.position.x - bottomX) * k - Offset);
+					helper.SetUIVertex(vertexHorizontal, i);
 				}
 			break;
 		}
